@@ -45,6 +45,11 @@ public class InterfaceManager : MonoBehaviour
         movementTask51 = FindObjectOfType<MovementTask51>();
         movementTask52 = FindObjectOfType<MovementTask52>();
         movementTask53 = FindObjectOfType<MovementTask53>();
+
+        if (ball != null)
+        {
+            ballRigidbody = ball.GetComponent<Rigidbody>();
+        }
     }
 
     public void ShowTask1()
@@ -124,6 +129,8 @@ public class InterfaceManager : MonoBehaviour
         // Hides all panels first so that only the menu ends up active.
         HideAllPanels();
         MainMenu.SetActive(true);
+        // Stops every task before the ball is reset, so that none moves it afterwards.
+        StopAllMovements();
 
         if (ball != null)
         {
@@ -132,8 +139,8 @@ public class InterfaceManager : MonoBehaviour
             ball.transform.position = Vector3.zero;
             ball.transform.rotation = Quaternion.identity;
 
-            // Velocities are cleared only when ballRigidbody is set; otherwise only the transform
-            // is reset.
+            // Velocities are cleared only when the ball had a Rigidbody at Start; otherwise only
+            // the transform is reset.
             if (ballRigidbody != null)
             {
                 ballRigidbody.velocity = Vector3.zero;

@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -74,6 +75,37 @@ public class HostTests
         Assert.All(lines, line => Assert.EndsWith(" colour 0.50 0.50 0.50 1.00", line));
         Assert.StartsWith("(10.00, 0.00, 0.00) - (10.00, 0.00, 10.00)", lines[20]);
         Assert.StartsWith("(0.00, 0.00, 10.00) - (10.00, 0.00, 10.00)", lines[21]);
+    }
+
+    [Theory]
+    [InlineData("1", "type speedInput 1")]
+    [InlineData("2", "")]
+    [InlineData("3", "")]
+    [InlineData("41", "type speedInputX 1|type speedInputY 1")]
+    [InlineData("42", "")]
+    [InlineData("43", "")]
+    [InlineData("51", "type speedInputX 1|type speedInputY 1|type speedInputZ 1")]
+    [InlineData("52", "")]
+    [InlineData("53", "")]
+    public void BackDuringMotionStopsTheTask(string task, string typing)
+    {
+        // Position texts of 2, 42 and 52 follow the ball even when stopped, so they are left out.
+        Func<string[], string[]> texts = shown => shown.Skip(3).Where(line => !line.Contains("PositionText")).ToArray();
+        string[] before = texts(Run("menu " + task, typing, "click startButton", "wait 1", "show"));
+        string[] after = Run("back", "wait 1", "show", "menu " + task, "show");
+        Assert.Equal("ball: (0.00, 0.00, 0.00)", after[1]);
+        Assert.Equal(before, texts(after.Skip(3).ToArray()));
+    }
+
+    [Fact]
+    public void BackClearsTheBallsVelocities()
+    {
+        var rigidbody = host.Ball.GetComponent<Rigidbody>();
+        rigidbody.velocity = new Vector3(1f, 2f, 3f);
+        rigidbody.angularVelocity = new Vector3(4f, 5f, 6f);
+        Run("menu 1", "back");
+        Assert.Equal(new float[6], new[] { rigidbody.velocity.x, rigidbody.velocity.y, rigidbody.velocity.z,
+            rigidbody.angularVelocity.x, rigidbody.angularVelocity.y, rigidbody.angularVelocity.z });
     }
 
     [Theory]
