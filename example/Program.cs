@@ -9,11 +9,11 @@ using UnityEngine.UI;
 
 public class Host
 {
-    public static readonly string[] Tasks = { "1", "2", "3", "41", "42", "43", "51", "52", "53" };
+    private static readonly string[] Tasks = { "1", "2", "3", "41", "42", "43", "51", "52", "53" };
     private const float FrameTime = 0.02f;
 
     public readonly GameObject Ball;
-    public readonly GameObject Camera;
+    private readonly GameObject camera;
     private readonly GameObject mainMenu;
     private readonly InterfaceManager manager;
     private readonly GameObject[] panels = new GameObject[Tasks.Length];
@@ -40,9 +40,9 @@ public class Host
             }
             typeof(InterfaceManager).GetField(panels[i].name).SetValue(manager, panels[i]);
         }
-        Camera = new GameObject("Main Camera");
-        Camera.transform.position = new Vector3(0f, 5f, -10f);
-        Camera.AddComponent<FollowTarget>().target = Ball.transform;
+        camera = new GameObject("Main Camera");
+        camera.transform.position = new Vector3(0f, 5f, -10f);
+        camera.AddComponent<FollowTarget>().target = Ball.transform;
         new GameObject("Grid").AddComponent<GridDrawer>();
         Engine.Frame(FrameTime);
     }
@@ -88,7 +88,7 @@ public class Host
                 string active = string.Join(", ", panels.Prepend(mainMenu).Where(o => o.activeSelf).Select(o => o.name));
                 output.WriteLine("panel: " + (active == "" ? "none" : active));
                 output.WriteLine("ball: " + Format(Ball.transform.position));
-                output.WriteLine("camera: " + Format(Camera.transform.position));
+                output.WriteLine("camera: " + Format(camera.transform.position));
                 foreach (FieldInfo text in open < 0 ? new FieldInfo[0] : UiFields(tasks[open]).Where(f => f.FieldType == typeof(Text)))
                 {
                     output.WriteLine(text.Name + ": " + ((Text)text.GetValue(tasks[open])).text);

@@ -28,33 +28,29 @@ namespace UnityEngine
         {
             Time.deltaTime = deltaTime;
             Time.time += deltaTime;
-            foreach (MonoBehaviour behaviour in Behaviours().Where(b => started.Add(b)).ToList())
+            foreach (MonoBehaviour behaviour in Behaviours().Where(b => started.Add(b)))
             {
                 Call(behaviour, "Start");
             }
-            foreach (MonoBehaviour behaviour in Behaviours().ToList())
-            {
-                Call(behaviour, "Update");
-            }
-            foreach (MonoBehaviour behaviour in Behaviours().ToList())
-            {
-                Call(behaviour, "LateUpdate");
-            }
+            CallAll("Update");
+            CallAll("LateUpdate");
         }
 
         // Calls OnDrawGizmos on every behaviour; each line drawn goes to onLine with its colour.
         public static void DrawGizmos(Action<Vector3, Vector3, Color> onLine)
         {
             gizmoLines = onLine;
-            foreach (MonoBehaviour behaviour in Behaviours().ToList())
-            {
-                Call(behaviour, "OnDrawGizmos");
-            }
+            CallAll("OnDrawGizmos");
             gizmoLines = null;
         }
 
-        private static IEnumerable<MonoBehaviour> Behaviours() =>
-            objects.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<MonoBehaviour>();
+        internal static IEnumerable<Component> ActiveComponents() =>
+            objects.Where(o => o.activeSelf).SelectMany(o => o.components);
+
+        // The list is taken first, so a script may change the scene while it is called.
+        private static List<MonoBehaviour> Behaviours() => ActiveComponents().OfType<MonoBehaviour>().ToList();
+
+        private static void CallAll(string name) => Behaviours().ForEach(behaviour => Call(behaviour, name));
 
         private static void Call(MonoBehaviour behaviour, string name)
         {

@@ -131,6 +131,6 @@ namespace UnityEngine
     {
         // Like the engine, this skips components on inactive objects.
         public static T FindObjectOfType<T>() where T : Component =>
-            Engine.objects.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<T>().FirstOrDefault();
+            Engine.ActiveComponents().OfType<T>().FirstOrDefault();
     }
 }
