@@ -19,10 +19,12 @@ public class Host
     private readonly GameObject[] panels = new GameObject[Tasks.Length];
     private readonly Component[] tasks = new Component[Tasks.Length];
 
-    public Host()
+    // ballPosition is where the scene places the ball before the first frame.
+    public Host(Vector3 ballPosition = default)
     {
         Engine.Reset();
         Ball = new GameObject("Ball");
+        Ball.transform.position = ballPosition;
         Ball.AddComponent<Rigidbody>();
         mainMenu = new GameObject("MainMenu");
         manager = new GameObject("Canvas").AddComponent<InterfaceManager>();

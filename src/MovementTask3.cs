@@ -29,7 +29,8 @@ public class MovementTask3 : MonoBehaviour
     {
         initialSpeed = 5f;
         acceleration = -2f;
-        // Sets previousPosition to initialX; StartMovement sets it again anyway.
+        // Motion starts from the ball's scene position; StartMovement sets previousPosition again.
+        initialX = transform.position.x;
         previousPosition = initialX;
 
         speedInputField.onEndEdit.AddListener(OnSpeedInputChanged);

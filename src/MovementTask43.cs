@@ -46,7 +46,9 @@ public class MovementTask43 : MonoBehaviour
         accelerationX = 2f;
         initialSpeedY = 0f;
         accelerationY = 0f;
-        // initialX and initialY are not assigned anywhere in this class, so they hold 0.
+        // Motion starts from the ball's scene position.
+        initialX = transform.position.x;
+        initialY = transform.position.y;
         previousPositionX = initialX;
         previousPositionY = initialY;
 

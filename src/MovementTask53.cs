@@ -29,8 +29,8 @@ public class MovementTask53 : MonoBehaviour
     private float initialSpeedZ;
     private float accelerationZ;
     /// <summary>
-    /// These are never assigned here, so motion always starts from the origin, and Start snaps the
-    /// object back there.
+    /// Taken from the object's scene position at Start, so every Start press begins the motion
+    /// there.
     /// </summary>
     private float initialX;
     private float initialY;
@@ -54,6 +54,9 @@ public class MovementTask53 : MonoBehaviour
         initialSpeedZ = 0f; // Пример начальной скорости по оси Z
         accelerationZ = 0f; // Пример ускорения по оси Z
 
+        initialX = transform.position.x;
+        initialY = transform.position.y;
+        initialZ = transform.position.z;
         previousPositionX = initialX;
         previousPositionY = initialY;
         previousPositionZ = initialZ;

@@ -10,7 +10,7 @@ using Xunit;
 // Drives the example host's scene through its typed commands, as a user would.
 public class HostTests
 {
-    private readonly Host host = new Host();
+    private Host host = new Host();
 
     private string[] Run(params string[] lines)
     {
@@ -58,6 +58,16 @@ public class HostTests
     {
         string[] shown = Run("menu " + task, typing, "click startButton", "wait 2", "show");
         Assert.Empty(expected.Split('|').Except(shown));
+    }
+
+    [Theory]
+    [InlineData("3", "ball: (5.00, 2.00, 3.00)")]
+    [InlineData("43", "ball: (7.00, 2.00, 3.00)")]
+    [InlineData("53", "ball: (7.00, 2.00, 3.00)")]
+    public void AcceleratedTasksStartFromTheBallsScenePosition(string task, string ball)
+    {
+        host = new Host(new Vector3(1f, 2f, 3f));
+        Assert.Equal(ball, Run("menu " + task, "click startButton", "wait 1", "show")[1]);
     }
 
     [Fact]
