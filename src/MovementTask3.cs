@@ -46,24 +46,23 @@ public class MovementTask3 : MonoBehaviour
         {
             float elapsedTime = Time.time - startTime;
             float currentSpeed = initialSpeed + acceleration * elapsedTime;
-            // Despite its name, distance is the coordinate. Example: v0 = 5, a = -2, t = 3 gives x
-            // = initialX + 15 - 9 = initialX + 6, with speed -1.
-            float distance = initialX + initialSpeed * elapsedTime + 0.5f * acceleration * elapsedTime * elapsedTime;
+            // Example: v0 = 5, a = -2, t = 3 give x = initialX + 15 - 9 = initialX + 6, speed -1.
+            float positionX = initialX + initialSpeed * elapsedTime + 0.5f * acceleration * elapsedTime * elapsedTime;
 
             // Пройденное расстояние
-            totalDistance += Mathf.Abs(distance - previousPosition);
+            totalDistance += Mathf.Abs(positionX - previousPosition);
             // The path adds up per-frame changes of the coordinate, so after the turn at t = -v0 /
             // a = 2.5 s it keeps growing while x comes back. At t = 3 the path is 6.25 + 0.25 =
             // 6.5.
-            previousPosition = distance;
+            previousPosition = positionX;
 
-            transform.position = new Vector3(distance, transform.position.y, transform.position.z);
+            transform.position = new Vector3(positionX, transform.position.y, transform.position.z);
 
             // Обновление информации на экране
             distanceText.text = totalDistance.ToString("F2") + " м";
             timeText.text = elapsedTime.ToString("F2") + " сек";
             velocityText.text = currentSpeed.ToString("F2") + " м/с";
-            xPositionText.text = distance.ToString("F2");
+            xPositionText.text = positionX.ToString("F2");
         }
     }
 

@@ -120,17 +120,17 @@ public class MovementTask43 : MonoBehaviour
             float currentSpeedY = initialSpeedY + accelerationY * elapsedTime;
 
             // Расчёт текущих значений по X и Y
-            float distanceX = initialX + initialSpeedX * elapsedTime + 0.5f * accelerationX * elapsedTime * elapsedTime;
-            float distanceY = initialY + initialSpeedY * elapsedTime + 0.5f * accelerationY * elapsedTime * elapsedTime;
+            float positionX = initialX + initialSpeedX * elapsedTime + 0.5f * accelerationX * elapsedTime * elapsedTime;
+            float positionY = initialY + initialSpeedY * elapsedTime + 0.5f * accelerationY * elapsedTime * elapsedTime;
 
             // Пройденные пути
-            totalDistanceX += Mathf.Abs(distanceX - previousPositionX);
-            totalDistanceY += Mathf.Abs(distanceY - previousPositionY);
-            previousPositionX = distanceX;
-            previousPositionY = distanceY;
+            totalDistanceX += Mathf.Abs(positionX - previousPositionX);
+            totalDistanceY += Mathf.Abs(positionY - previousPositionY);
+            previousPositionX = positionX;
+            previousPositionY = positionY;
 
             // Z is kept, so only X and Y follow the formulas.
-            transform.position = new Vector3(distanceX, distanceY, transform.position.z);
+            transform.position = new Vector3(positionX, positionY, transform.position.z);
 
             // Обновление информации на экране
             distanceXText.text = totalDistanceX.ToString("F2") + " м";
@@ -138,8 +138,8 @@ public class MovementTask43 : MonoBehaviour
             timeText.text = elapsedTime.ToString("F2") + " сек";
             velocityXText.text = currentSpeedX.ToString("F2") + " м/с";
             velocityYText.text = currentSpeedY.ToString("F2") + " м/с";
-            xPositionText.text = distanceX.ToString("F2");
-            yPositionText.text = distanceY.ToString("F2");
+            xPositionText.text = positionX.ToString("F2");
+            yPositionText.text = positionY.ToString("F2");
         }
     }
 }
