@@ -68,10 +68,9 @@ public class MovementTask52 : MonoBehaviour
             float distanceZ = Mathf.Abs(speedZ * elapsedTime);
             // Example: speeds (5, 5, 5) after 2 s give (initialX + 10, initialY + 10, initialZ +
             // 10).
-            Vector3 newPosition = new Vector3(initialX + speedX * elapsedTime,
-                                               initialY + speedY * elapsedTime,
-                                               initialZ + speedZ * elapsedTime);
-            transform.position = newPosition;
+            transform.position = new Vector3(initialX + speedX * elapsedTime,
+                                             initialY + speedY * elapsedTime,
+                                             initialZ + speedZ * elapsedTime);
 
             // Обновление информации на экране с модулем
             distanceTextX.text = string.Format("{0:F2} м", distanceX);
