@@ -9,15 +9,15 @@ using UnityEngine.UI;
 
 public class Host
 {
-    private static readonly string[] Tasks = { "1", "2", "3", "41", "42", "43", "51", "52", "53" };
+    private static readonly string[] TaskNumbers = { "1", "2", "3", "41", "42", "43", "51", "52", "53" };
     private const float FrameTime = 0.02f;
 
     public readonly GameObject Ball;
     private readonly GameObject camera;
     private readonly GameObject mainMenu;
     private readonly InterfaceManager manager;
-    private readonly GameObject[] panels = new GameObject[Tasks.Length];
-    private readonly Component[] tasks = new Component[Tasks.Length];
+    private readonly GameObject[] panels = new GameObject[TaskNumbers.Length];
+    private readonly Component[] tasks = new Component[TaskNumbers.Length];
 
     // ballPosition is where the scene places the ball before the first frame.
     public Host(Vector3 ballPosition = default)
@@ -30,11 +30,11 @@ public class Host
         manager = new GameObject("Canvas").AddComponent<InterfaceManager>();
         manager.ball = Ball;
         manager.MainMenu = mainMenu;
-        for (int i = 0; i < Tasks.Length; i++)
+        for (int i = 0; i < TaskNumbers.Length; i++)
         {
             // Each panel holds one UI element for each InputField, Text and Button of its task.
-            tasks[i] = Ball.AddComponent(Type.GetType("MovementTask" + Tasks[i]));
-            panels[i] = new GameObject("panelTask" + Tasks[i]);
+            tasks[i] = Ball.AddComponent(Type.GetType("MovementTask" + TaskNumbers[i]));
+            panels[i] = new GameObject("panelTask" + TaskNumbers[i]);
             panels[i].SetActive(false);
             foreach (FieldInfo field in UiFields(tasks[i]))
             {
@@ -66,7 +66,7 @@ public class Host
         FieldInfo field = open < 0 || words.Length < 2 ? null : tasks[open].GetType().GetField(words[1]);
         switch (words[0])
         {
-            case "menu" when words.Length == 2 && Tasks.Contains(words[1]):
+            case "menu" when words.Length == 2 && TaskNumbers.Contains(words[1]):
                 manager.GetType().GetMethod("ShowTask" + words[1]).Invoke(manager, null);
                 break;
             case "back":
@@ -102,7 +102,7 @@ public class Host
                 break;
             case "type":
             case "click":
-                output.WriteLine(open < 0 ? "no task panel is open" : "task " + Tasks[open] + " has no such " + (words[0] == "type" ? "input field" : "button") + ": " + line);
+                output.WriteLine(open < 0 ? "no task panel is open" : "task " + TaskNumbers[open] + " has no such " + (words[0] == "type" ? "input field" : "button") + ": " + line);
                 break;
             default:
                 output.WriteLine("cannot carry out: " + line + " (commands: menu N, back, type FIELD VALUE, click FIELD, wait SECONDS, show, grid)");
